@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+public class GameManger : MonoBehaviour {
+
+	public static GameManger instance;
+	public Text scoreText;
+	public Text starText;
+	User_Database user = new User_Database ();
+	int score;
+	bool gameOver;
+
+	void Awake () {
+		instance = this;
+	}
+
+	public string getAnimalName () {
+		return user.AnimalName;
+	}
+
+	// False while the game plays.
+	public bool getPlayState () {
+		return gameOver;
+	}
+
+	public void ChangePlayState () {
+		gameOver = !gameOver;
+	}
+
+	public void ScoreUpdate () {
+		score++;
+		scoreText.text = "Score: " + score;
+	}
+
+	public void StarUpdatePositive () {
+		user.StarPoints++;
+		starText.text = "Stars: " + user.StarPoints;
+	}
+
+	public void GameOverScoreOverview () {
+		user.BestScoreEasy = Math.Max (score, user.BestScoreEasy);
+		scoreText.text = "Game Over  Score: " + score + "  Best: " + user.BestScoreEasy;
+	}
+}

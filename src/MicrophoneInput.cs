@@ -1,0 +1,22 @@
+using UnityEngine;
+using System;
+
+public class MicrophoneInput : MonoBehaviour {
+
+	public float loudness;
+	AudioClip clip;
+	float[] samples = new float[128];
+
+	void Start () {
+		clip = Microphone.Start (null, true, 1, 44100);
+	}
+
+	void Update () {
+		// The newest samples, once enough are recorded.
+		int position = Microphone.GetPosition (null) - samples.Length;
+		if (position < 0) return;
+		clip.GetData (samples, position);
+		loudness = 0;
+		foreach (float sample in samples) loudness += Math.Abs (sample) / samples.Length;
+	}
+}
