@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 public class GameManger : MonoBehaviour {
 
@@ -39,7 +38,7 @@ public class GameManger : MonoBehaviour {
 	}
 
 	public void GameOverScoreOverview () {
-		user.BestScoreEasy = Math.Max (score, user.BestScoreEasy);
+		if (score > user.BestScoreEasy) user.BestScoreEasy = score;
 		scoreText.text = "Game Over  Score: " + score + "  Best: " + user.BestScoreEasy;
 	}
 }
