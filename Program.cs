@@ -1,38 +1,42 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 // The start: builds the game's scene in code and plays its frames.
 public static class Program {
 
+	static T Make<T> (string name, params Type[] more) {
+		return new GameObject (name, more.Append (typeof (T)).ToArray ()).GetComponent<T> ();
+	}
+
 	public static GameObject Load () {
 		Scene.objects.Clear ();
 		Scene.invokes.Clear ();
 		Scene.time = 0;
-		var manager = new GameObject ("GameManger", typeof (GameManger)).GetComponent<GameManger> ();
-		manager.scoreText = new GameObject ("Score", typeof (Text)).GetComponent<Text> ();
-		manager.starText = new GameObject ("Stars", typeof (Text)).GetComponent<Text> ();
+		var game = Make<GameManger> ("GameManger");
+		game.scoreText = Make<Text> ("Score");
+		game.starText = Make<Text> ("Stars");
 
-		var animal = new GameObject ("Animal", typeof (SpriteRenderer), typeof (AudioSource), typeof (BoxCollider2D), typeof (Animal));
-		var script = animal.GetComponent<Animal> ();
-		script.micVolume = new GameObject ("Microphone", typeof (MicrophoneInput));
-		script.Star = new GameObject ("Star", typeof (BoxCollider2D));
-		Scene.objects.Remove (script.Star); // a prefab, kept out of the scene
+		var animal = Make<Animal> ("Animal", typeof (SpriteRenderer), typeof (AudioSource), typeof (BoxCollider2D));
+		animal.micVolume = Make<MicrophoneInput> ("Microphone").gameObject;
+		animal.Star = Make<BoxCollider2D> ("Star").gameObject;
+		Scene.objects.Remove (animal.Star); // a prefab, kept out of the scene
 		for (int i = 0; i < 3; i++) new GameObject ("Balloon").transform.parent = animal.transform;
 
-		var camera = new GameObject ("Camera", typeof (CameraFallowing));
+		var camera = Make<CameraFallowing> ("Camera");
 		camera.transform.position = new Vector3 (0, 2, -10);
-		camera.GetComponent<CameraFallowing> ().Animal = animal;
+		camera.Animal = animal.gameObject;
 
-		var cloud = new GameObject ("DarkCloud", typeof (DarkCloud));
-		cloud.GetComponent<DarkCloud> ().Player = animal;
-		new GameObject ("Hand", typeof (AudioSource), typeof (BoxCollider2D)).transform.parent = cloud.transform;
-		var point = new GameObject ("Point", typeof (BoxCollider2D));
+		var cloud = Make<DarkCloud> ("DarkCloud");
+		cloud.Player = animal.gameObject;
+		Make<AudioSource> ("Hand", typeof (BoxCollider2D)).transform.parent = cloud.transform;
+		var point = Make<BoxCollider2D> ("Point");
 		point.transform.parent = cloud.transform;
-		point.GetComponent<BoxCollider2D> ().size = new Vector3 (10, 1, 0);
+		point.size = new Vector3 (10, 1, 0);
 
-		new GameObject ("BackGround", typeof (Renderer)).tag = "BackGround";
-		return animal;
+		Make<Renderer> ("BackGround").gameObject.tag = "BackGround";
+		return animal.gameObject;
 	}
 
 	public static void Play (int frames, float level, float tilt) {

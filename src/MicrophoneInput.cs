@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Linq;
 
 public class MicrophoneInput : MonoBehaviour {
 
@@ -16,7 +17,6 @@ public class MicrophoneInput : MonoBehaviour {
 		int position = Microphone.GetPosition (null) - samples.Length;
 		if (position < 0) return;
 		clip.GetData (samples, position);
-		loudness = 0;
-		foreach (float sample in samples) loudness += Math.Abs (sample) / samples.Length;
+		loudness = samples.Average (Math.Abs);
 	}
 }

@@ -9,7 +9,7 @@ namespace UnityEngine {
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-	public Vector3 normalized { get { float m = Distance (this, new ()); return m > 0 ? new (x / m, y / m, z / m) : this; } }
+	public Vector3 normalized { get { float m = Distance (this, new ()); return new (x / m, y / m, z / m); } }
 	public static Vector3 operator + (Vector3 a, Vector3 b) => new (a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator - (Vector3 a, Vector3 b) => new (a.x - b.x, a.y - b.y, a.z - b.z);
 	public static float Distance (Vector3 a, Vector3 b) { Vector3 d = a - b; return MathF.Sqrt (d.x * d.x + d.y * d.y + d.z * d.z); }
@@ -44,7 +44,7 @@ public class GameObject : Object {
 
 	public GameObject (string name, params Type[] components) {
 		this.name = name;
-		Add (transform = new Transform ());
+		Add (transform = new ());
 		foreach (Type t in components) Add ((Component)Activator.CreateInstance (t));
 		Scene.objects.Add (this);
 	}
@@ -88,10 +88,7 @@ public class AudioSource : Component { public bool isPlaying; public void Play (
 public class Material { public Color color = new (1, 1, 1, 1); }
 public class Renderer : Component { public Material material = new (); }
 public class Sprite : Object { }
-public class SpriteRenderer : Renderer {
-	public Sprite sprite;
-	public Color color = new (1, 1, 1, 1);
-}
+public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = new (1, 1, 1, 1); }
 
 public static class Resources {
 	public static T Load<T> (string path) where T : Object, new() => File.Exists (AppContext.BaseDirectory + "Resources/" + path + ".png") ? new T { name = path } : null;
@@ -105,11 +102,12 @@ public class AudioClip : Object {
 }
 
 public static class Microphone {
-	public static float level, start;
+	public static float level;
+	static float start;
 	static int samples, frequency;
 	public static AudioClip Start (string deviceName, bool loop, int lengthSec, int frequency) {
 		(start, samples, Microphone.frequency) = (Scene.time, lengthSec * frequency, frequency);
-		return new AudioClip ();
+		return new ();
 	}
 	public static int GetPosition (string deviceName) => (int)((Scene.time - start) * frequency) % samples;
 }
@@ -124,28 +122,28 @@ public static class Scene {
 	public static List<GameObject> objects = new ();
 	public static List<(float at, MonoBehaviour by, string method)> invokes = new ();
 	public static float time;
-	static HashSet<(Collider2D, Collider2D)> touching = new ();
+	static List<(Collider2D, Collider2D)> touching = new ();
 
 	// The scripts' methods are private, so they are called by name.
 	public static void Call (object target, string method, params object[] args) => target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (target, args);
 
 	static void All (string method) {
 		foreach (GameObject o in objects.ToArray ())
-			foreach (Component c in o.components.ToArray ()) Call (c, method);
+			foreach (Component c in o.components) Call (c, method);
 	}
 
 	public static void Step () {
 		if (time == 0) All ("Start");
 		All ("FixedUpdate");
 		var boxes = objects.SelectMany (o => o.components.OfType<BoxCollider2D> ()).Where (b => b.enabled).ToList ();
-		HashSet<(Collider2D, Collider2D)> now = new ();
+		var now = new List<(Collider2D, Collider2D)> ();
 		foreach (var a in boxes)
 			foreach (var b in boxes) {
 				Vector3 d = a.transform.position - b.transform.position;
 				if (a == b || Math.Abs (d.x) * 2 >= a.size.x + b.size.x || Math.Abs (d.y) * 2 >= a.size.y + b.size.y) continue;
 				now.Add ((a, b));
 				if (!touching.Contains ((a, b)))
-					foreach (Component c in a.gameObject.components.ToArray ()) Call (c, "OnTriggerEnter2D", b);
+					foreach (Component c in a.gameObject.components) Call (c, "OnTriggerEnter2D", b);
 			}
 		touching = now;
 		All ("Update");
