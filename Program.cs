@@ -18,10 +18,10 @@ public static class Program {
 		game.scoreText = Make<Text> ("Score");
 		game.starText = Make<Text> ("Stars");
 
-		var animal = Make<Animal> ("Animal", typeof (SpriteRenderer), typeof (AudioSource), typeof (BoxCollider2D));
-		animal.micVolume = Make<MicrophoneInput> ("Microphone").gameObject;
+		var animal = Make<Animal> ("Animal", typeof (SpriteRenderer), typeof (AudioSource), typeof (BoxCollider2D), typeof (MicrophoneInput));
+		animal.micVolume = animal.gameObject;
 		animal.Star = Make<BoxCollider2D> ("Star").gameObject;
-		Scene.objects.Remove (animal.Star); // a prefab, kept out of the scene
+		Scene.objects.Remove (animal.Star); // a prefab
 		for (int i = 0; i < 3; i++) new GameObject ("Balloon").transform.parent = animal.transform;
 
 		var camera = Make<CameraFallowing> ("Camera");
@@ -52,7 +52,7 @@ public static class Program {
 		while ((line = Console.ReadLine ()) != null) {
 			var input = line.Split (' ');
 			Play (int.Parse (input[0]), float.Parse (input[1]), float.Parse (input[2]));
-			foreach (var o in Scene.objects) Console.Write (o.name + " " + o.transform.position + " " + o.GetComponent<Text> ()?.text + " ");
+			foreach (var o in Scene.objects) Console.Write ($"{o.name} {o.transform.position} {o.GetComponent<Text> ()?.text} ");
 			Console.WriteLine ("alpha " + animal.GetComponent<SpriteRenderer> ().color.a);
 		}
 	}

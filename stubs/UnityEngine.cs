@@ -1,14 +1,11 @@
 // Stand-in for the Unity engine: only what the game's scripts and the start call.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
-public struct Vector3 {
-	public float x, y, z;
-	public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+public record struct Vector3 (float x, float y, float z) {
 	public Vector3 normalized { get { float m = Distance (this, new ()); return new (x / m, y / m, z / m); } }
 	public static Vector3 operator + (Vector3 a, Vector3 b) => new (a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator - (Vector3 a, Vector3 b) => new (a.x - b.x, a.y - b.y, a.z - b.z);
@@ -18,15 +15,12 @@ public struct Vector3 {
 
 public struct Quaternion { public static Quaternion identity; }
 
-public struct Color {
-	public float r, g, b, a;
-	public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+public record struct Color (float r, float g, float b, float a) {
 	public static Color gray => new (0.5f, 0.5f, 0.5f, 1);
 }
 
 public class Object {
 	public virtual string name { get; set; }
-
 	public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
 		GameObject from = (GameObject)original, copy = new (from.name + "(Clone)");
 		foreach (Component c in from.components.Skip (1)) copy.Add (c.Copy ());
@@ -41,7 +35,6 @@ public class GameObject : Object {
 	public string tag;
 	public Transform transform;
 	internal List<Component> components = new ();
-
 	public GameObject (string name, params Type[] components) {
 		this.name = name;
 		Add (transform = new ());
@@ -91,25 +84,24 @@ public class Sprite : Object { }
 public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = new (1, 1, 1, 1); }
 
 public static class Resources {
-	public static T Load<T> (string path) where T : Object, new() => File.Exists (AppContext.BaseDirectory + "Resources/" + path + ".png") ? new T { name = path } : null;
+	public static T Load<T> (string path) where T : Object, new() => System.IO.File.Exists (AppContext.BaseDirectory + "Resources/" + path + ".png") ? new T { name = path } : null;
 }
 
 public static class Input { public static Vector3 acceleration; }
 
-// The device: its samples are the level that the start sets.
+// The device, recording since the scene began: its samples are the level that the start sets.
 public class AudioClip : Object {
 	public bool GetData (float[] data, int offsetSamples) { Array.Fill (data, Microphone.level); return true; }
 }
 
 public static class Microphone {
 	public static float level;
-	static float start;
 	static int samples, frequency;
 	public static AudioClip Start (string deviceName, bool loop, int lengthSec, int frequency) {
-		(start, samples, Microphone.frequency) = (Scene.time, lengthSec * frequency, frequency);
+		(samples, Microphone.frequency) = (lengthSec * frequency, frequency);
 		return new ();
 	}
-	public static int GetPosition (string deviceName) => (int)((Scene.time - start) * frequency) % samples;
+	public static int GetPosition (string deviceName) => (int)(Scene.time * frequency) % samples;
 }
 
 public static class Random {
@@ -117,13 +109,12 @@ public static class Random {
 	public static float Range (float min, float max) => min + System.Random.Shared.NextSingle () * (max - min);
 }
 
-// The engine's part: the objects in the scene, played a frame of 0.02 s at a time.
+// The engine's part: the scene, played 0.02 s a frame.
 public static class Scene {
 	public static List<GameObject> objects = new ();
 	public static List<(float at, MonoBehaviour by, string method)> invokes = new ();
 	public static float time;
 	static List<(Collider2D, Collider2D)> touching = new ();
-
 	// The scripts' methods are private, so they are called by name.
 	public static void Call (object target, string method, params object[] args) => target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (target, args);
 
