@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -7,10 +6,10 @@ using UnityEngine.UI;
 public static class Program {
 
 	static T Make<T> (string name, params Type[] more) {
-		return new GameObject (name, more.Append (typeof (T)).ToArray ()).GetComponent<T> ();
+		return new GameObject (name, [.. more, typeof (T)]).GetComponent<T> ();
 	}
 
-	public static GameObject Load () {
+	public static Animal Load () {
 		Scene.objects.Clear ();
 		Scene.invokes.Clear ();
 		Scene.time = 0;
@@ -36,7 +35,7 @@ public static class Program {
 		point.size = new Vector3 (10, 1, 0);
 
 		Make<Renderer> ("BackGround").gameObject.tag = "BackGround";
-		return animal.gameObject;
+		return animal;
 	}
 
 	public static void Play (int frames, float level, float tilt) {
@@ -45,7 +44,7 @@ public static class Program {
 		for (int i = 0; i < frames; i++) Scene.Step ();
 	}
 
-	// Each line "FRAMES LEVEL TILT" plays that many frames and prints the scene.
+	// Plays each line "FRAMES LEVEL TILT" and prints the scene.
 	static void Main () {
 		var animal = Load ();
 		string line;

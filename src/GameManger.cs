@@ -18,7 +18,6 @@ public class GameManger : MonoBehaviour {
 		return user.AnimalName;
 	}
 
-	// False while the game plays.
 	public bool getPlayState () {
 		return gameOver;
 	}

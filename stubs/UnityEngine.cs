@@ -65,10 +65,8 @@ public class Component : Object {
 public class Transform : Component {
 	public Transform parent;
 	Vector3 local;
-	public Vector3 position {
-		get => parent == null ? local : parent.position + local;
-		set => local = parent == null ? value : value - parent.position;
-	}
+	Vector3 origin => parent == null ? new () : parent.position;
+	public Vector3 position { get => origin + local; set => local = value - origin; }
 }
 
 public class MonoBehaviour : Component {
@@ -89,7 +87,7 @@ public static class Resources {
 
 public static class Input { public static Vector3 acceleration; }
 
-// The device, recording since the scene began: its samples are the level that the start sets.
+// The device: its samples are the level that the start sets.
 public class AudioClip : Object {
 	public bool GetData (float[] data, int offsetSamples) { Array.Fill (data, Microphone.level); return true; }
 }
@@ -115,7 +113,7 @@ public static class Scene {
 	public static List<(float at, MonoBehaviour by, string method)> invokes = new ();
 	public static float time;
 	static List<(Collider2D, Collider2D)> touching = new ();
-	// The scripts' methods are private, so they are called by name.
+	// The scripts' methods are private: called by name.
 	public static void Call (object target, string method, params object[] args) => target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (target, args);
 
 	static void All (string method) {

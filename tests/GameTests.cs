@@ -5,10 +5,10 @@ using static Program;
 using static UnityEngine.GameObject;
 
 public class GameTests {
-	GameObject animal = Load ();
+	Animal animal = Load ();
 	float StarAbove => Find ("Star").transform.position.y - animal.transform.position.y;
 
-	// Off for some frames, then onto the animal.
+	// Away, then onto the animal.
 	void Meet (string name, int frames = 1) {
 		var thing = Find (name).transform;
 		thing.position = new Vector3 (20, 0, 0);
@@ -31,7 +31,7 @@ public class GameTests {
 		Meet ("Hand");
 		Meet ("Hand");
 		Equal (0.5f, animal.GetComponent<SpriteRenderer> ().color.a);
-		Equal (3, animal.transform.GetComponentsInChildren<Transform> ().Length);
+		Equal (3, animal.GetComponentsInChildren<Transform> ().Length);
 		Meet ("Hand", 60);
 		Meet ("Hand", 60);
 		Meet ("Point");
