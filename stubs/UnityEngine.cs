@@ -21,6 +21,7 @@ public record struct Color (float r, float g, float b, float a) {
 
 public class Object {
 	public virtual string name { get; set; }
+
 	public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
 		GameObject from = (GameObject)original, copy = new (from.name + "(Clone)");
 		foreach (Component c in from.components.Skip (1)) copy.Add (c.Copy ());
@@ -35,6 +36,7 @@ public class GameObject : Object {
 	public string tag;
 	public Transform transform;
 	internal List<Component> components = new ();
+
 	public GameObject (string name, params Type[] components) {
 		this.name = name;
 		Add (transform = new ());
@@ -113,6 +115,7 @@ public static class Scene {
 	public static List<(float at, MonoBehaviour by, string method)> invokes = new ();
 	public static float time;
 	static List<(Collider2D, Collider2D)> touching = new ();
+
 	// The scripts' methods are private: called by name.
 	public static void Call (object target, string method, params object[] args) => target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (target, args);
 
