@@ -2,12 +2,10 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The start: builds the game's scene in code and plays its frames.
+// The start: builds the scene in code and plays it.
 public static class Program {
 
-	static T Make<T> (string name, params Type[] more) {
-		return new GameObject (name, [.. more, typeof (T)]).GetComponent<T> ();
-	}
+	static T Make<T> (string name, params Type[] more) => new GameObject (name, [.. more, typeof (T)]).GetComponent<T> ();
 
 	public static Animal Load () {
 		Scene.objects.Clear ();

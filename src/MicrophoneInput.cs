@@ -13,7 +13,7 @@ public class MicrophoneInput : MonoBehaviour {
 	}
 
 	void Update () {
-		// The newest samples, once enough are recorded.
+		// The newest samples, once recorded.
 		int position = Microphone.GetPosition (null) - samples.Length;
 		if (position < 0) return;
 		clip.GetData (samples, position);

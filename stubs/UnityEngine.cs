@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only what the game's scripts and the start call.
+// Stand-in for the Unity engine: what the game's scripts and the start call.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -35,6 +35,8 @@ public class GameTests {
 		Meet ("Hand", 60);
 		Meet ("Hand", 60);
 		Meet ("Point");
+		Play (2, 1, 0);
+		Equal (0, Animal.moveSpeed);
 		Equal ("Game Over  Score: 0  Best: 0", GameManger.instance.scoreText.text);
 		Equal (Color.gray, Find ("BackGround").GetComponent<Renderer> ().material.color);
 	}
