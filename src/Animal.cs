@@ -14,7 +14,7 @@ public class Animal : MonoBehaviour {
 	void Start () {
 		// Set animal
 		SpriteRenderer renderer = gameObject.GetComponent<SpriteRenderer>();
-		renderer.sprite = (Sprite)Resources.Load<Sprite>("Sprites/"+GameManger.instance.getAnimalName());
+		renderer.sprite = Resources.Load<Sprite>("Sprites/"+GameManger.instance.getAnimalName());
 
 		Invoke("GenerateNewStar", 0.5f);
 	}
