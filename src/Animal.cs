@@ -45,8 +45,7 @@ public class Animal : MonoBehaviour {
 
 				movementBonus = 0.6f;
 
-				Color opacity = new Color (1, 1, 1, 0.5f);
-				this.transform.GetComponent<SpriteRenderer> ().color = opacity;
+				this.transform.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.5f);
 
 
 				
