@@ -14,6 +14,6 @@ public class CameraFallowing : MonoBehaviour {
 	// Update is called once per frame
 	void LateUpdate () { // Used LateUpdate to sync with the animal
 		// X stays at 0, so tilting never moves the camera sideways.
-		transform.position = new Vector3 (0, Animal.transform.position.y + -offset, this.transform.position.z);
+		transform.position = new Vector3 (0, Animal.transform.position.y - offset, this.transform.position.z);
 	}
 }
