@@ -86,7 +86,7 @@ public class Animal : MonoBehaviour {
 
 		// Integer Range excludes the max, so the star spawns 30 to 59 units up.
 		int higher = UnityEngine.Random.Range (30, 60);
-		var star = Instantiate (Star, new Vector3 (0, this.transform.position.y + higher, 0), Quaternion.identity) as GameObject;
+		var star = Instantiate (Star, new Vector3 (0, this.transform.position.y + higher, 0), Quaternion.identity);
 		// Instantiate names the copy with a "(Clone)" suffix, while the trigger checks match
 		// "Star".
 		star.name = "Star";

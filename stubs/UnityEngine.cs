@@ -22,11 +22,11 @@ public record struct Color (float r, float g, float b, float a) {
 public class Object {
 	public virtual string name { get; set; }
 
-	public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-		GameObject from = (GameObject)original, copy = new (from.name + "(Clone)");
+	public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
+		GameObject from = original as GameObject, copy = new (from.name + "(Clone)");
 		foreach (Component c in from.components.Skip (1)) copy.Add (c.Copy ());
 		copy.transform.position = position;
-		return copy;
+		return copy as T;
 	}
 
 	public static void Destroy (Object obj) => Scene.objects.Remove (obj as GameObject);
